@@ -1,0 +1,43 @@
+using System;
+using System.IO;
+using System.Text;
+using ForDeXLibrary;
+using Xunit;
+
+namespace ForDeX.Tests
+{
+	/// <summary>
+	/// ForDeXLibrary のテスト
+	/// </summary>
+	public class ForDeXLibraryTests : IDisposable
+	{
+		private const string AllVariables = "%FILE_NAME%\\t%FILE_SIZE_B% %FILE_SIZE_KB% %FILE_SIZE_MB% %FILE_SIZE_GB% %TIME% %CODEC% %IMG_SIZE% %FPS% %FRAMES% %FORMAT% %BITRATE% %FREQUENCY% %CHANNEL%";
+
+		private string Sample = Path.Combine( AppDomain.CurrentDomain.BaseDirectory, "data", "sample.avi" );
+		private string Work = Path.Combine( Path.GetTempPath(), "ForDeXTests-" + Guid.NewGuid().ToString( "N" ) );
+
+		public ForDeXLibraryTests()
+		{
+			System.IO.Directory.CreateDirectory( Work );
+		}
+
+		public void Dispose()
+		{
+			System.IO.Directory.Delete( Work, true );
+		}
+
+		private void CopySample( string RelativePath )
+		{
+			string path = Path.Combine( Work, RelativePath );
+			System.IO.Directory.CreateDirectory( Path.GetDirectoryName( path ) );
+			System.IO.File.Copy( Sample, path );
+		}
+
+		[Fact]
+		public void FileNameFormatTakesTheFolderName()
+		{
+			ReplaceString rs = new ReplaceFileName();
+			Assert.Equal( "動画.txt", rs.Replace( "%FOLDER_NAME%.txt", Path.Combine( Work, "動画" ) ) );
+		}
+	}
+}
