@@ -8,6 +8,7 @@ namespace ForDeX.Tests
 {
 	/// <summary>
 	/// ForDeXLibrary のテスト
+	/// (data/sample.avi : ffmpeg で作った XVID 32x24, 1fps, 75フレーム, PCM 8000Hz 2ch 128kbps の AVI)
 	/// </summary>
 	public class ForDeXLibraryTests : IDisposable
 	{
@@ -38,6 +39,25 @@ namespace ForDeX.Tests
 		{
 			ReplaceString rs = new ReplaceFileName();
 			Assert.Equal( "動画.txt", rs.Replace( "%FOLDER_NAME%.txt", Path.Combine( Work, "動画" ) ) );
+		}
+
+		[Fact]
+		public void OutputFormatFillsEveryVariableFromTheAvi()
+		{
+			ReplaceString rs = new ReplaceContents();
+			Assert.Equal( "sample.avi\t14368B 14KB 0MB 0GB 0:01:15 XVID 32x24 1.00fps 75frames PCM 128kbps 8000Hz 2ch",
+				rs.Replace( AllVariables, Sample ) );
+		}
+
+		[Fact]
+		public void FileThatIsNotAnAviHasUnknownFields()
+		{
+			string path = Path.Combine( Work, "memo.avi" );
+			System.IO.File.WriteAllText( path, "not a video" );
+
+			ReplaceString rs = new ReplaceContents();
+			Assert.Equal( "memo.avi\t11B 0KB 0MB 0GB なし 不明 不明 不明 不明 不明 不明 不明 不明",
+				rs.Replace( AllVariables, path ) );
 		}
 	}
 }
