@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using System.Windows.Forms.Design;
 
 
@@ -9,7 +10,7 @@ namespace ForDeXLibrary
 	public class DirectoryPicker : FolderNameEditor
 	{
 		//FolderBrowserのインスタンスを定義
-		FolderBrowser fBrowser;
+		FolderBrowserDialog fBrowser;
 
 		/// <summary>
 		/// コンストラクタ
@@ -17,9 +18,7 @@ namespace ForDeXLibrary
 		public DirectoryPicker()
 		{
 			//FolderBrowserのインスタンスを作成
-			fBrowser = new FolderBrowser();
-			//Styles:テキストボックスを表示する
-			fBrowser.Style = FolderBrowserStyles.ShowTextBox;
+			fBrowser = new FolderBrowserDialog();
 			//ダイアログに説明を表示する
 			fBrowser.Description = "フォルダを選択してください。";
 		}
@@ -40,7 +39,7 @@ namespace ForDeXLibrary
 		public string ShowDialog()
 		{
 			fBrowser.ShowDialog(); 
-			return fBrowser.DirectoryPath;
+			return fBrowser.SelectedPath;
 		}
 
 	}
