@@ -59,5 +59,31 @@ namespace ForDeX.Tests
 			Assert.Equal( "memo.avi\t11B 0KB 0MB 0GB なし 不明 不明 不明 不明 不明 不明 不明 不明",
 				rs.Replace( AllVariables, path ) );
 		}
+
+		[Fact]
+		public void OutputWritesOneSortedShiftJisFilePerFolderWithVideos()
+		{
+			CopySample( Path.Combine( "in", "c.avi" ) );
+			CopySample( Path.Combine( "in", "sub1", "b動画.avi" ) );
+			CopySample( Path.Combine( "in", "sub1", "a.avi" ) );
+			CopySample( Path.Combine( "in", "sub2", "deep", "d.avi" ) );
+			System.IO.Directory.CreateDirectory( Path.Combine( Work, "in", "empty" ) );
+			string output = Path.Combine( Work, "out" );
+			System.IO.Directory.CreateDirectory( output );
+
+			ForDeXInfo info;
+			info.FileNameFormat = "%FOLDER_NAME%.txt";
+			info.OutputFormat = "%FILE_NAME%\\t%CODEC% %TIME%";
+			info.OutputDirectory = output;
+			new ForDeXLibrary.Directory( Path.Combine( Work, "in" ) ).accept( new ListVisitor( info ) );
+
+			string[] written = System.IO.Directory.GetFiles( output );
+			Array.Sort( written );
+			Assert.Equal( new string[] { "deep.txt", "in.txt", "sub1.txt" }, Array.ConvertAll( written, Path.GetFileName ) );
+			Encoding sjis = Encoding.GetEncoding( "shift_jis" );
+			Assert.Equal( "c.avi\tXVID 0:01:15\n", System.IO.File.ReadAllText( Path.Combine( output, "in.txt" ), sjis ) );
+			Assert.Equal( "a.avi\tXVID 0:01:15\nb動画.avi\tXVID 0:01:15\n", System.IO.File.ReadAllText( Path.Combine( output, "sub1.txt" ), sjis ) );
+			Assert.Equal( "d.avi\tXVID 0:01:15\n", System.IO.File.ReadAllText( Path.Combine( output, "deep.txt" ), sjis ) );
+		}
 	}
 }

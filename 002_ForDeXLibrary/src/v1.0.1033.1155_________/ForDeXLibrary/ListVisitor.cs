@@ -31,7 +31,7 @@ namespace ForDeXLibrary
 			string NewFileName = rs.Replace( info.FileNameFormat, directory.GetName() );
 
 			// フルパス名作成
-			string FullPathName = info.OutputDirectory + "\\" + NewFileName;
+			string FullPathName = info.OutputDirectory + Path.DirectorySeparatorChar + NewFileName;
 			
 
 			//--------------------------------------------------------------
@@ -74,7 +74,7 @@ namespace ForDeXLibrary
 			// 再帰処理
 			foreach ( DirectoryInfo fi in dirInfo )
 			{
-				Entry entry = new Directory( directory.GetName() + "\\" + fi.Name );
+				Entry entry = new Directory( directory.GetName() + Path.DirectorySeparatorChar + fi.Name );
 				entry.accept( this );
 			}
 		}
