@@ -17,6 +17,7 @@ static struct
 	int HasVideo, HasAudio;
 	unsigned int TotalFrames, Scale, Rate, Width, Height;
 	unsigned char Codec[4];
+	char Type[4];	/* 直前の strh のストリーム種別 */
 	unsigned int FormatTag, Channels, SamplesPerSec, AvgBytesPerSec;
 } info;
 
@@ -33,8 +34,6 @@ static unsigned int le16( const unsigned char *p )
 /* hdrl リストの中身を走査する (strl リストへは再帰で入る) */
 static void walk( const unsigned char *p, size_t n )
 {
-	static char type[4];	/* 直前の strh のストリーム種別 */
-
 	while ( n >= 8 )
 	{
 		size_t size = le32( p + 4 );
@@ -48,14 +47,14 @@ static void walk( const unsigned char *p, size_t n )
 			info.TotalFrames = le32( d + 16 );
 		else if ( !memcmp( p, "strh", 4 ) && size >= 28 )
 		{
-			memcpy( type, d, 4 );
-			if ( !memcmp( type, "vids", 4 ) && !info.HasVideo )
+			memcpy( info.Type, d, 4 );
+			if ( !memcmp( info.Type, "vids", 4 ) && !info.HasVideo )
 			{
 				info.Scale = le32( d + 20 );
 				info.Rate = le32( d + 24 );
 			}
 		}
-		else if ( !memcmp( p, "strf", 4 ) && !memcmp( type, "vids", 4 ) && !info.HasVideo && size >= 20 )
+		else if ( !memcmp( p, "strf", 4 ) && !memcmp( info.Type, "vids", 4 ) && !info.HasVideo && size >= 20 )
 		{
 			int height = (int)le32( d + 8 );
 			info.HasVideo = 1;
@@ -63,7 +62,7 @@ static void walk( const unsigned char *p, size_t n )
 			info.Height = height < 0 ? -height : height;
 			memcpy( info.Codec, d + 16, 4 );
 		}
-		else if ( !memcmp( p, "strf", 4 ) && !memcmp( type, "auds", 4 ) && !info.HasAudio && size >= 12 )
+		else if ( !memcmp( p, "strf", 4 ) && !memcmp( info.Type, "auds", 4 ) && !info.HasAudio && size >= 12 )
 		{
 			info.HasAudio = 1;
 			info.FormatTag = le16( d );
