@@ -43,8 +43,7 @@ namespace ForDeXLibrary
 		public bool GetValue( string Value, out string buf )
 		{
 			// DLLのmp3infp_GetValue関数をコール
-			mp3infp_GetValue ( Value, out buf );
-			if ( buf == "なし, " || buf == "なし" )
+			if ( !mp3infp_GetValue ( Value, out buf ) || buf == "なし, " || buf == "なし" )
 			{
 				return false;
 			}
