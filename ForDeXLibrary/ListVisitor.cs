@@ -37,9 +37,8 @@ namespace ForDeXLibrary
 			//--------------------------------------------------------------
 			// ビデオファイル取得
 			//--------------------------------------------------------------
-			ArrayList dirs = new ArrayList();
 			DirectoryLister dl = new DirectoryLister( directory.GetName() );
-			dirs = dl.GetDirectoryList();
+			ArrayList dirs = dl.GetDirectoryList();
 
 			// ビデオファイルが存在する場合
 			if ( dirs.Count != 0 )

@@ -51,39 +51,32 @@ namespace ForDeXLibrary
 				return "不明";
 			}
 
-			string[] Array;
-			char[] Delimiter = new char[1];
-			Delimiter[0] = ',';
-			Array = VFMT.Split( Delimiter );
+			string[] Array = VFMT.Split( ',' );
 			return Array[0];
 		}
 
 		private string GetFileSizeB( object info )
 		{
 			FileInfo fi = new FileInfo( (string)info );
-			string FileSize = fi.Length.ToString() +"B" ;
-			return FileSize;
+			return fi.Length.ToString() + "B";
 		}
 
 		private string GetFileSizeKB( object info )
 		{
 			FileInfo fi = new FileInfo( (string)info );
-			string FileSize = (fi.Length / 1024).ToString() +"KB" ;
-			return FileSize;
+			return (fi.Length / 1024).ToString() + "KB";
 		}
 
 		private string GetFileSizeMB( object info )
 		{
 			FileInfo fi = new FileInfo( (string)info );
-			string FileSize = (fi.Length / 1024 / 1024).ToString() +"MB" ;
-			return FileSize;
+			return (fi.Length / 1024 / 1024).ToString() + "MB";
 		}
 
 		private string GetFileSizeGB( object info )
 		{
 			FileInfo fi = new FileInfo( (string)info );
-			string FileSize = (fi.Length / 1024 / 1024 / 1024).ToString() +"GB" ;
-			return FileSize;
+			return (fi.Length / 1024 / 1024 / 1024).ToString() + "GB";
 		}
 
 
@@ -97,10 +90,7 @@ namespace ForDeXLibrary
 				return "不明";
 			}
 
-			string[] Array;
-			char[] Delimiter = new char[1];
-			Delimiter[0] = ',';
-			Array = VFMT.Split( Delimiter );
+			string[] Array = VFMT.Split( ',' );
 			return CutSpace( Array[1] );
 		}
 
@@ -114,10 +104,7 @@ namespace ForDeXLibrary
 				return "不明";
 			}
 
-			string[] Array;
-			char[] Delimiter = new char[1];
-			Delimiter[0] = ',';
-			Array = VFMT.Split( Delimiter );
+			string[] Array = VFMT.Split( ',' );
 			return CutSpace( Array[2] );
 		}
 
@@ -131,10 +118,7 @@ namespace ForDeXLibrary
 				return "不明";
 			}
 
-			string[] Array;
-			char[] Delimiter = new char[1];
-			Delimiter[0] = ',';
-			Array = VFMT.Split( Delimiter );
+			string[] Array = VFMT.Split( ',' );
 			return CutSpace( Array[3] );
 		}
 
@@ -158,10 +142,7 @@ namespace ForDeXLibrary
 				return "不明";
 			}
 
-			string[] Array;
-			char[] Delimiter = new char[1];
-			Delimiter[0] = ',';
-			Array = AFMT.Split( Delimiter );
+			string[] Array = AFMT.Split( ',' );
 			return CutSpace( Array[0] );
 		}
 
@@ -175,10 +156,7 @@ namespace ForDeXLibrary
 				return "不明";
 			}
 
-			string[] Array;
-			char[] Delimiter = new char[1];
-			Delimiter[0] = ',';
-			Array = AFMT.Split( Delimiter );
+			string[] Array = AFMT.Split( ',' );
 			return CutSpace( Array[1] );
 		}
 	
@@ -192,10 +170,7 @@ namespace ForDeXLibrary
 				return "不明";
 			}
 
-			string[] Array;
-			char[] Delimiter = new char[1];
-			Delimiter[0] = ',';
-			Array = AFMT.Split( Delimiter );
+			string[] Array = AFMT.Split( ',' );
 			return CutSpace( Array[2] );
 		}
 
@@ -209,10 +184,7 @@ namespace ForDeXLibrary
 				return "不明";
 			}
 
-			string[] Array;
-			char[] Delimiter = new char[1];
-			Delimiter[0] = ',';
-			Array = AFMT.Split( Delimiter );
+			string[] Array = AFMT.Split( ',' );
 			return CutSpace( Array[3] );
 		}
 

@@ -19,10 +19,8 @@ namespace ForDeXLibrary
 
 		private string GetFolderName( object info )
 		{
-			string FileName;
 			DirectoryInfo dir = new DirectoryInfo( (string)info );
-			FileName = dir.Name.ToString();
-			return FileName;
+			return dir.Name;
 		}
 
 
